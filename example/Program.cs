@@ -4,15 +4,10 @@ using UnityEngine;
 // Does the Unity player's part: builds each level in code and drives frames from steps on standard input.
 public class Program {
 
-	static GameObject At (string name, float x, float y, float z) {
+	static GameObject At (string name, float x, float y, float z, GameObject parent = null) {
 		GameObject g = new GameObject(name);
 		g.transform.position = new Vector3(x, y, z);
-		return g;
-	}
-
-	static GameObject Child (string name, GameObject parent) {
-		GameObject g = new GameObject(name);
-		g.transform.parent = parent.transform;
+		if (parent != null) g.transform.parent = parent.transform;
 		return g;
 	}
 
@@ -34,7 +29,7 @@ public class Program {
 		player.AddComponent<gameGUI>();
 		Rigidbody body = player.AddComponent<Rigidbody>();
 
-		GameObject light = Child("Light", player);
+		GameObject light = At("Light", 0, 0, 0, player);
 		Collider sight = light.AddComponent<Collider>();
 		sight.isTrigger = true;
 		sight.radius = 4;
@@ -48,9 +43,9 @@ public class Program {
 		MobBehaviour mob = enemy.AddComponent<MobBehaviour>();
 		mob.sightRange = 30;
 		mob.moveSpeed = 4;
-		mob.monster = Child("MonsterCube", enemy);
+		mob.monster = At("MonsterCube", 0, 0, 0, enemy);
 		mob.monster.AddComponent<Collider>();
-		mob.fluffy = Child("Fluffy", enemy);
+		mob.fluffy = At("Fluffy", 0, 0, 0, enemy);
 		mob.fluffy.SetActive(false);
 
 		GameObject bridge = At("Bridge", 6, 0, 0);
@@ -80,7 +75,6 @@ public class Program {
 		goal.AddComponent<Selsanix>().time = 5;
 	}
 
-	// Steps, one a line: "click X Y" is one frame with a click; "N KEYS" holds the keys among w, a, s, d for N frames.
 	public static void Main () {
 		Engine.levels = new string[] { "Menu", "Level1", "Level2", "Level3" };
 		Engine.build = Build;

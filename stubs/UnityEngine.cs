@@ -62,9 +62,7 @@ namespace UnityEngine {
 	}
 
 	public static class Input {
-		// The host sets "Horizontal" and "Vertical" before each frame.
 		public static Dictionary<string, float> axes = new Dictionary<string, float>();
-
 		public static float GetAxisRaw (string axis) { return axes[axis]; }
 	}
 
@@ -167,7 +165,7 @@ namespace UnityEngine {
 		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance) {
 			hit = new RaycastHit();
 			Vector3 d = direction.normalized;
-			foreach (Collider c in Engine.Colliders()) {
+			foreach (Collider c in Engine.All<Collider>()) {
 				Vector3 v = c.transform.position - origin;
 				float along = v.x * d.x + v.y * d.y + v.z * d.z;
 				float off = c.radius * c.radius - v.magnitude * v.magnitude + along * along;
@@ -197,7 +195,6 @@ namespace UnityEngine {
 	public static class GUI {
 		public static GUISkin skin;
 		public static string drawn = "";
-		// The host's click for this frame.
 		public static float clickX = -1, clickY = -1;
 
 		public static void Box (Rect r, string text) { drawn += " | " + text; }
@@ -216,7 +213,6 @@ namespace UnityEngine {
 
 		public static void Load (int level) {
 			GameObject.scene.Clear();
-			touching.Clear();
 			Application.pending = -1;
 			Application.loadedLevel = level;
 			Application.loadedLevelName = levels[level];
@@ -224,12 +220,9 @@ namespace UnityEngine {
 			build(level);
 		}
 
-		internal static List<Collider> Colliders () {
-			return GameObject.scene.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled).ToList();
-		}
-
-		static IEnumerable<MonoBehaviour> Behaviours () {
-			return GameObject.scene.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.enabled);
+		// The enabled components of active objects.
+		internal static List<T> All<T> () where T : Component {
+			return GameObject.scene.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<T>()).Where(c => c.enabled).ToList();
 		}
 
 		static void Send (Component c, string message, params object[] args) {
@@ -237,17 +230,17 @@ namespace UnityEngine {
 			if (m != null) m.Invoke(c, args);
 		}
 
-		// Each pair is held both ways round, so that both objects hear of the other.
+		// Pairs are held both ways round, so each object hears of the other.
 		static void Tell (Tuple<Collider, Collider> pair, string message) {
 			foreach (MonoBehaviour b in pair.Item1.gameObject.components.OfType<MonoBehaviour>()) Send(b, message, pair.Item2);
 		}
 
 		public static void Frame () {
-			foreach (MonoBehaviour b in Behaviours().Where(b => !b.started).ToList()) {
+			foreach (MonoBehaviour b in All<MonoBehaviour>().Where(b => !b.started)) {
 				b.started = true;
 				Send(b, "Start");
 			}
-			List<Collider> on = Colliders();
+			List<Collider> on = All<Collider>();
 			HashSet<Tuple<Collider, Collider>> now = new HashSet<Tuple<Collider, Collider>>();
 			foreach (Collider a in on) foreach (Collider b in on) {
 				if (a != b && (a.isTrigger || b.isTrigger) && Vector3.Distance(a.transform.position, b.transform.position) < a.radius + b.radius) now.Add(Tuple.Create(a, b));
@@ -258,9 +251,9 @@ namespace UnityEngine {
 				if (on.Contains(pair.Item1) && on.Contains(pair.Item2)) Tell(pair, "OnTriggerExit");
 			}
 			touching = now;
-			foreach (MonoBehaviour b in Behaviours()) Send(b, "Update");
+			foreach (MonoBehaviour b in All<MonoBehaviour>()) Send(b, "Update");
 			GUI.drawn = "";
-			foreach (MonoBehaviour b in Behaviours()) Send(b, "OnGUI");
+			foreach (MonoBehaviour b in All<MonoBehaviour>()) Send(b, "OnGUI");
 			GUI.clickX = GUI.clickY = -1;
 			Time.timeSinceLevelLoad += Time.deltaTime;
 			if (Application.pending >= 0) Load(Application.pending);
