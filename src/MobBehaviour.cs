@@ -95,9 +95,7 @@ public class MobBehaviour : MonoBehaviour {
 		// Above 0.8 height the enemy is pushed down one unit per frame, with no deltaTime scaling.
 		if (transform.position.y > 0.8f) 
 		{
-			CharacterController Monster = GetComponent<CharacterController>();
-			Vector3 MonsterDrop = new Vector3(0,-1,0);
-			Monster.Move(MonsterDrop.normalized);
+			GetComponent<CharacterController>().Move(new Vector3(0,-1,0));
 		}
 	}
 }
