@@ -4,7 +4,7 @@ public class CharController : MonoBehaviour {
 
 	public float movementSpeed;
 	public GameObject animatorObject;
-	float magicConstant=3.5f;
+	float diagonalDivisor=3.5f;
 
 	// Use this for initialization
 	void Start () {
@@ -44,8 +44,8 @@ public class CharController : MonoBehaviour {
 			// Diagonal input is divided by 3.5 to damp the faster combined vector.
 			if(Mathf.Abs (x) > 0.02f && Mathf.Abs (z) > 0.02f){
 				
-				_wanteddirection.x = _wanteddirection.x / magicConstant;
-				_wanteddirection.z = _wanteddirection.z / magicConstant;
+				_wanteddirection.x = _wanteddirection.x / diagonalDivisor;
+				_wanteddirection.z = _wanteddirection.z / diagonalDivisor;
 				
 			}
 			
